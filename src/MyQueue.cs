@@ -27,6 +27,8 @@ namespace CraigslistEmailHarvester
 
         private Semaphore _semaphore;
 
+        private Semaphore _slots;
+
         private Mutex _mutex;
 
         private Dictionary<string, bool> _dict;
@@ -46,6 +48,8 @@ namespace CraigslistEmailHarvester
         {
 
             _semaphore = new Semaphore(0, capacity);
+
+            _slots = new Semaphore(capacity, capacity);
 
             _mutex = new Mutex();
 
@@ -89,6 +93,12 @@ namespace CraigslistEmailHarvester
 
 
 
+            // free the slot the item held
+
+            _slots.Release();
+
+
+
             return d;
 
         }
@@ -97,13 +107,19 @@ namespace CraigslistEmailHarvester
 
         /// <summary>
 
-        /// Thread safe enqueue; signals one waiting consumer.
+        /// Thread safe enqueue; blocks while the queue is full, then signals one waiting consumer.
 
         /// </summary>
 
         public void Enqueue(Type obj)
 
         {
+
+            // wait on a free slot so the queue holds at most its capacity
+
+            _slots.WaitOne();
+
+
 
             // wait on mutex before enqueue
 

@@ -2,6 +2,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using CraigslistEmailHarvester;
 using Xunit;
 
@@ -19,6 +20,18 @@ public class MyQueueTests
         for (int i = 1; i <= 3; i++) queue.Enqueue(i);
         Assert.True(consumer.Join(5000));
         Assert.Equal(new[] { 1, 2, 3 }, got);
+    }
+
+    [Fact]
+    public void EnqueueBeyondCapacityWaitsForADequeue()
+    {
+        var queue = new MyQueue<int>(1);
+        queue.Enqueue(1);
+        var producer = Task.Factory.StartNew(() => queue.Enqueue(2), TaskCreationOptions.LongRunning);
+        Assert.False(producer.Wait(200));
+        Assert.Equal(1, queue.Dequeue());
+        Assert.True(producer.Wait(5000));
+        Assert.Equal(2, queue.Dequeue());
     }
 
     [Fact]
