@@ -21,7 +21,7 @@ namespace CraigslistEmailHarvester
 
     /// </summary>
 
-    public class MyQueue<Type> : Queue<Type> // probably not safe to write Queue class 
+    public class MyQueue<T> : Queue<T> // probably not safe to write Queue class 
 
     {                                        // so extend it and reimplement the needed methods
 
@@ -65,7 +65,7 @@ namespace CraigslistEmailHarvester
 
         /// </summary>
 
-        public Type Dequeue()
+        public T Dequeue()
 
         {
 
@@ -83,7 +83,7 @@ namespace CraigslistEmailHarvester
 
             // operate on queue
 
-            Type d = base.Dequeue();
+            T d = base.Dequeue();
 
 
 
@@ -111,7 +111,7 @@ namespace CraigslistEmailHarvester
 
         /// </summary>
 
-        public void Enqueue(Type obj)
+        public void Enqueue(T obj)
 
         {
 
